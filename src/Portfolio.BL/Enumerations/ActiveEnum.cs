@@ -1,0 +1,8 @@
+namespace Portfolio.BL.Enumerations
+{
+    public enum ActiveEnum
+    {
+        Ukryte = 0,
+        Widoczne = 1
+    }
+}

@@ -1,0 +1,12 @@
+using Portfolio.Entities;
+using System.Collections.Generic;
+
+namespace Portfolio.BL.Interfaces
+{
+    public interface IMenuTopBL
+    {
+        IList<MenuTopView> ReturnMenuTop();
+
+        MenuTopArticleV ReturnArticleByMenuItem(int menuItemID);
+    }
+}
