@@ -1,0 +1,12 @@
+using Microsoft.EntityFrameworkCore;
+
+namespace Portfolio.Entities
+{
+    [Keyless]
+    public class ArticleCategoriesDDLSearchV
+    {
+        public int ArticleCategoryID { get; set; }
+        public string Name { get; set; }
+        public int SeqAllCategory { get; set; }
+    }
+}
