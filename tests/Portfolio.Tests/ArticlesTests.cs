@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Portfolio.BL.Articles;
+using Portfolio.BL.Dictionary;
 using Portfolio.BL.Menu;
 using Portfolio.Entities;
 using Xunit;
@@ -40,6 +41,29 @@ namespace Portfolio.Tests
             Assert.Equal(new[] { "Pies", "Kotlet" }, articlesBL.ReturnArticleBySearch(null, beta, null, null, null, null).Select(a => a.Title));
             Assert.Equal(new[] { "Kot", "Kotlet" }, articlesBL.ReturnArticleBySearch("", null, 1, null, "NameCategory", "Ascending").Select(a => a.Title));
             Assert.Equal(new[] { "Kotlet" }, articlesBL.ReturnArticleBySearch(null, null, null, false, null, null).Select(a => a.Title));
+        }
+
+        [Fact]
+        public void ArticlesOfCategory_OnlyTheAskedOnes()
+        {
+            int alfa = AddCategory("Alfa");
+            int beta = AddCategory("Beta");
+            AddArticle(alfa, "Kot");
+            AddArticle(beta, "Pies");
+            AddArticle(alfa, "Kotlet", active: false);
+            var articlesBL = new ArticlesBL();
+
+            Assert.Equal(new[] { "Kot", "Kotlet" }, articlesBL.ReturnArticleByIDIDArticle(alfa).Select(a => a.Title));
+            Assert.Empty(articlesBL.ReturnArticleByIDIDArticle(null));
+        }
+
+        [Fact]
+        public void OptionLists_FromTheEnumerations()
+        {
+            var articlesBL = new ArticlesBL();
+            Assert.Equal(CommonDictionary.Instance.GetStatusDictionary(), articlesBL.ReturnStatusEnum());
+            Assert.Equal(CommonDictionary.Instance.GetActiveDictionary(), articlesBL.ReturnActiveEnum());
+            Assert.Equal(new[] { "10:a", "15:b", "20:c" }, articlesBL.ReturnPageSizeEnum().Select(p => p.Key + ":" + p.Value));
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using Portfolio.BL.Dictionary;
+using Portfolio.BL.Enumerations;
 using Portfolio.BL.Interfaces;
 using Portfolio.Entities;
 using Portfolio.Repository.Articles;
@@ -103,23 +104,26 @@ namespace Portfolio.BL.Articles {
         return SortBy(_listArticles.AsQueryable(), sortExpression, sortDirection);
 
 }
-    public IList<ArticleT> ReturnArticleByIDIDArticle(int? idCategory) { return null; }
+    public IList<ArticleT> ReturnArticleByIDIDArticle(int? idCategory) {
+        _articlesRepository = new ArticlesRepository(_context);
+        return _articlesRepository.GetArticlesByArticleCategoriesID(idCategory);
+    }
 
     public IDictionary<int, string> ReturnStatusEnum()
     {
-       return null;
+       return Enumeration.GetAll<StatusEnum>();
 
     }
     public IDictionary<int, string> ReturnActiveEnum()
     {
 
-        return null;
+        return Enumeration.GetAll<ActiveEnum>();
     }
 
     public IDictionary<int, string> ReturnPageSizeEnum()
     {
 
-        return null;
+        return Enumeration.GetAll<PageSizeEnum>();
 
     }
 }

@@ -71,7 +71,7 @@ namespace Portfolio.Repository.Articles
                 .OrderBy(x => x.ArticleID).ToList();
         }
 
-        public List<ArticleT> GetArticlesByArticleCategoriesID(int pArticleCategoryID)
+        public List<ArticleT> GetArticlesByArticleCategoriesID(int? pArticleCategoryID)
         {
             return _context.ArticleT.Where(x => x.ArticleCategoryID == pArticleCategoryID).OrderBy(x => x.ArticleID).ToList();
         }

@@ -10,5 +10,6 @@ namespace Portfolio.Repository.Interfaces
         void DeleteArticle(ArticleT pArticle);
         ArtilcesGridV GetArticleByIdArticle(int pArticleID);
         IList<ArtilcesGridV> GetArticleBySearch(string pTitle, int? pArticleCategoryID, int? pStatus, bool? pActive);
+        List<ArticleT> GetArticlesByArticleCategoriesID(int? pArticleCategoryID);
     }
 }
