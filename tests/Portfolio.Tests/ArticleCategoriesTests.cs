@@ -74,6 +74,27 @@ namespace Portfolio.Tests
         }
 
         [Fact]
+        public void Update_MovingUnderAnotherParentKeepsRunningOrder()
+        {
+            int alfa = AddCategory("Alfa");
+            int alfa1 = AddCategory("Alfa1", alfa);
+            int beta = AddCategory("Beta");
+            AddCategory("Beta1", beta);
+            int beta2 = AddCategory("Beta2", beta);
+            var categoriesBL = new ArticleCategoriesBL();
+
+            categoriesBL.SetArticleCategoryById(beta2);
+            categoriesBL.ArticleCategory.ArticleCategoryIDID = alfa;
+            new ArticleCategoryOperBL(beta2).UpdateArticleCategory(categoriesBL.ArticleCategory);
+            Assert.Equal("Alfa 1.1, Alfa1 2.1, Beta2 3.2, Beta 4.2, Beta1 5.1", Order());
+
+            categoriesBL.SetArticleCategoryById(alfa1);
+            categoriesBL.ArticleCategory.ArticleCategoryIDID = beta;
+            new ArticleCategoryOperBL(alfa1).UpdateArticleCategory(categoriesBL.ArticleCategory);
+            Assert.Equal("Alfa 1.1, Beta2 2.1, Beta 3.2, Beta1 4.1, Alfa1 5.2", Order());
+        }
+
+        [Fact]
         public void Delete_RenumbersOrRefusesWithNotice()
         {
             int alfa = AddCategory("Alfa");

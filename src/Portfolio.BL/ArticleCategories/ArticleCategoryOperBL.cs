@@ -133,7 +133,7 @@ namespace Portfolio.BL.ArticleCategories {
                             using (ArticleCategoryOperRepository articleCategoryOperRepository = new ArticleCategoryOperRepository()) {
                                 for (int i = _articleCategory.SeqAllCategory; i < pArticleCategory.SeqAllCategory; i++) {
                                     ArticleCategoryT _articleCategoryT = _articleCategoriesRepository.GetArticleCategoryBySeqAll(i + 1);
-                                    _articleCategoryT.SeqAllCategory = i - 1;
+                                    _articleCategoryT.SeqAllCategory = i;
                                     articleCategoryOperRepository.UpdateArticleCategory(_articleCategoryT);
                                 }
                             }
@@ -145,7 +145,7 @@ namespace Portfolio.BL.ArticleCategories {
                             using (ArticleCategoryOperRepository articleCategoryOperRepository = new ArticleCategoryOperRepository()) {
                                 for (int i = _articleCategory.SeqAllCategory; pArticleCategory.SeqAllCategory < i; i--) {
                                     ArticleCategoryT _articleCategoryT = _articleCategoriesRepository.GetArticleCategoryBySeqAll(i - 1);
-                                    _articleCategoryT.SeqAllCategory = i + 1;
+                                    _articleCategoryT.SeqAllCategory = i;
                                     _flag = articleCategoryOperRepository.UpdateArticleCategory(_articleCategoryT);
                                 }
                             }
