@@ -56,31 +56,36 @@ namespace Portfolio.Tests
             Assert.Equal("Alfa 1.1, Alfa1 2.1, Alfa2 3.2, Beta 4.2", Order());
         }
 
-        [Fact]
-        public void Update_SameParentKeepsPlace_ParentFixedWhileItHasSubcategories()
+        /// <summary>
+        /// Alfa 1 (Alfa1 2), Beta 3 (Beta1 4, Beta2 5)
+        /// </summary>
+        private static (int alfa, int alfa1, int beta, int beta1, int beta2) AddTree()
         {
             int alfa = AddCategory("Alfa");
             int alfa1 = AddCategory("Alfa1", alfa);
-            AddCategory("Beta");
+            int beta = AddCategory("Beta");
+            return (alfa, alfa1, beta, AddCategory("Beta1", beta), AddCategory("Beta2", beta));
+        }
+
+        [Fact]
+        public void Update_SameParentKeepsPlace_ParentFixedWhileItHasSubcategories()
+        {
+            var (_, _, beta, beta1, _) = AddTree();
             var categoriesBL = new ArticleCategoriesBL();
-            categoriesBL.SetArticleCategoryById(alfa1);
-            categoriesBL.ArticleCategory.Name = "Alfa1b";
+            categoriesBL.SetArticleCategoryById(beta1);
+            categoriesBL.ArticleCategory.Name = "Beta1b";
             categoriesBL.ArticleCategory.SeqAllCategory = 0;
 
-            Assert.Equal(1, new ArticleCategoryOperBL(alfa1).UpdateArticleCategory(categoriesBL.ArticleCategory));
-            Assert.Equal("Alfa 1.1, Alfa1b 2.1, Beta 3.2", Order());
-            Assert.False(categoriesBL.ReturnDDLArticleCategoryEnabled(alfa));
-            Assert.True(categoriesBL.ReturnDDLArticleCategoryEnabled(alfa1));
+            Assert.Equal(1, new ArticleCategoryOperBL(beta1).UpdateArticleCategory(categoriesBL.ArticleCategory));
+            Assert.Equal("Alfa 1.1, Alfa1 2.1, Beta 3.2, Beta1b 4.1, Beta2 5.2", Order());
+            Assert.False(categoriesBL.ReturnDDLArticleCategoryEnabled(beta));
+            Assert.True(categoriesBL.ReturnDDLArticleCategoryEnabled(beta1));
         }
 
         [Fact]
         public void Update_MovingUnderAnotherParentKeepsRunningOrder()
         {
-            int alfa = AddCategory("Alfa");
-            int alfa1 = AddCategory("Alfa1", alfa);
-            int beta = AddCategory("Beta");
-            AddCategory("Beta1", beta);
-            int beta2 = AddCategory("Beta2", beta);
+            var (alfa, alfa1, beta, _, beta2) = AddTree();
             var categoriesBL = new ArticleCategoriesBL();
 
             categoriesBL.SetArticleCategoryById(beta2);
@@ -97,34 +102,27 @@ namespace Portfolio.Tests
         [Fact]
         public void Delete_RenumbersOrRefusesWithNotice()
         {
-            int alfa = AddCategory("Alfa");
-            int alfa1 = AddCategory("Alfa1", alfa);
-            AddCategory("Alfa2", alfa);
-            int beta = AddCategory("Beta");
-            AddArticle(beta, "Artykuł");
+            var (_, alfa1, beta, beta1, _) = AddTree();
+            AddArticle(alfa1, "Artykuł");
 
-            var categoryOper = new ArticleCategoryOperBL(alfa1);
+            var categoryOper = new ArticleCategoryOperBL(beta1);
             categoryOper.DeleteArticleCategory();
             Assert.Equal(InformationUserDictionary.Instance.GetInformationSuccessText(1), categoryOper.InformationSuccess);
-            Assert.Equal("Alfa 1.1, Alfa2 2.1, Beta 3.2", Order());
+            Assert.Equal("Alfa 1.1, Alfa1 2.1, Beta 3.2, Beta2 4.1", Order());
 
-            categoryOper = new ArticleCategoryOperBL(alfa);
-            categoryOper.DeleteArticleCategory();
-            Assert.Equal(InformationUserDictionary.Instance.GetInformationNoticeText(1), categoryOper.InformationNotice);
             categoryOper = new ArticleCategoryOperBL(beta);
             categoryOper.DeleteArticleCategory();
+            Assert.Equal(InformationUserDictionary.Instance.GetInformationNoticeText(1), categoryOper.InformationNotice);
+            categoryOper = new ArticleCategoryOperBL(alfa1);
+            categoryOper.DeleteArticleCategory();
             Assert.Equal(InformationUserDictionary.Instance.GetInformationNoticeText(2), categoryOper.InformationNotice);
-            Assert.Equal("Alfa 1.1, Alfa2 2.1, Beta 3.2", Order());
+            Assert.Equal("Alfa 1.1, Alfa1 2.1, Beta 3.2, Beta2 4.1", Order());
         }
 
         [Fact]
         public void Reorder_MovesCategoryWithItsSubcategories()
         {
-            int alfa = AddCategory("Alfa");
-            AddCategory("Alfa1", alfa);
-            int beta = AddCategory("Beta");
-            int beta1 = AddCategory("Beta1", beta);
-            int beta2 = AddCategory("Beta2", beta);
+            var (alfa, _, beta, beta1, beta2) = AddTree();
             var categoriesBL = new ArticleCategoriesBL();
 
             categoriesBL.UpSeqArticleCategory(beta);
