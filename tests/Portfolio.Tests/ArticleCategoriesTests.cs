@@ -138,6 +138,16 @@ namespace Portfolio.Tests
             categoriesBL.UpSeqArticleCategory(alfa);
             Assert.StartsWith(InformationUserDictionary.Instance.GetInformationExceptionText(7), categoriesBL.InformationException);
             Assert.Equal("Alfa 1.1, Alfa1 2.1, Beta 3.2, Beta2 4.1, Beta1 5.2", Order());
+
+            // An unknown category stops the job; the category loaded before stays where it is.
+            categoriesBL.SetArticleCategoryById(alfa);
+            categoriesBL.DownSeqArticleCategory(beta + 100);
+            Assert.Equal("Alfa 1.1, Alfa1 2.1, Beta 3.2, Beta2 4.1, Beta1 5.2", Order());
+            categoriesBL.SetArticleCategoryById(beta);
+            categoriesBL.UpSeqArticleCategory(beta + 100);
+            Assert.Equal(0, categoriesBL.ReturnMaxSeqArticleCategoryById(beta + 100));
+            Assert.StartsWith(InformationUserDictionary.Instance.GetInformationExceptionText(3), categoriesBL.InformationException);
+            Assert.Equal("Alfa 1.1, Alfa1 2.1, Beta 3.2, Beta2 4.1, Beta1 5.2", Order());
         }
 
         [Fact]

@@ -88,7 +88,7 @@ namespace Portfolio.BL.ArticleCategories
             {
                 if (pArticleCategoryID != 0)
                 {
-                    SetArticleCategoryById(pArticleCategoryID);
+                    _articleCategory = _articleCategoriesRepository.GetArticleCategoryByIdCategory(pArticleCategoryID);
                     _listDetailsViewArticleCategory.Add(_articleCategory);   
                 }
             }
@@ -186,7 +186,7 @@ namespace Portfolio.BL.ArticleCategories
 
             try
             {
-                SetArticleCategoryById(pArticleCategoryID);
+                _articleCategory = _articleCategoriesRepository.GetArticleCategoryByIdCategory(pArticleCategoryID);
                 listArticleCategories = _articleCategoriesRepository.GetArticleCategoriesByIDIDCategoryIsNull(_articleCategory.ArticleCategoryIDID);
 
                 return listArticleCategories.Max(x => x.SeqCategory);
@@ -206,7 +206,7 @@ namespace Portfolio.BL.ArticleCategories
         {
             try
             {
-                SetArticleCategoryById(pArticleCategoryID);
+                _articleCategory = _articleCategoriesRepository.GetArticleCategoryByIdCategory(pArticleCategoryID);
                 List<ArticleCategoryT> listArticleCategories = _articleCategoriesRepository.GetArticleCategoriesByIDIDCategoryIsNull(_articleCategory.ArticleCategoryID);
                 List<ArticleCategoryT> listArticleCategoriesTemp;
 
@@ -275,7 +275,7 @@ namespace Portfolio.BL.ArticleCategories
         {
             try
             {
-                SetArticleCategoryById(pArticleCategoryID);
+                _articleCategory = _articleCategoriesRepository.GetArticleCategoryByIdCategory(pArticleCategoryID);
                 List<ArticleCategoryT> listArticleCategories = _articleCategoriesRepository.GetArticleCategoriesByIDIDCategoryIsNull(_articleCategory.ArticleCategoryID);
                 List<ArticleCategoryT> listArticleCategoriesTemp;
 
