@@ -226,11 +226,10 @@ namespace Portfolio.BL.ArticleCategories
                 //Zmieniam dzieci w 1-szym artykule w dół
                 using (var _articleCategoryOperRepository = new ArticleCategoryOperRepository())
                 {
-                    foreach (var _articleCategory in listArticleCategories)
+                    foreach (var childArticleCategory in listArticleCategories)
                     {
-                        var _articleCategoryTmp = _articleCategory;
-                        _articleCategoryTmp.SeqAllCategory = _articleCategoryTmp.SeqAllCategory - listArticleCategoriesTemp.Count -1;
-                        _articleCategoryOperRepository.UpdateArticleCategory(_articleCategoryTmp);   
+                        childArticleCategory.SeqAllCategory = childArticleCategory.SeqAllCategory - listArticleCategoriesTemp.Count -1;
+                        _articleCategoryOperRepository.UpdateArticleCategory(childArticleCategory);   
                     };
                 }
 
@@ -245,11 +244,10 @@ namespace Portfolio.BL.ArticleCategories
                 //Zmieniam dzieci w 2-gim artykule w góre
                 using (var _articleCategoryOperRepository = new ArticleCategoryOperRepository())
                 {
-                    foreach (var _articleCategory in listArticleCategoriesTemp)
+                    foreach (var childArticleCategory in listArticleCategoriesTemp)
                     {
-                        var _articleCategoryTmp = _articleCategory;
-                        _articleCategoryTmp.SeqAllCategory = _articleCategoryTmp.SeqAllCategory + listArticleCategories.Count + 1;
-                        _articleCategoryOperRepository.UpdateArticleCategory(_articleCategoryTmp);   
+                        childArticleCategory.SeqAllCategory = childArticleCategory.SeqAllCategory + listArticleCategories.Count + 1;
+                        _articleCategoryOperRepository.UpdateArticleCategory(childArticleCategory);   
                     };
                 }
 
@@ -285,11 +283,10 @@ namespace Portfolio.BL.ArticleCategories
                 //Zmieniam dzieci w 1-szym artykule w góre
                 using (var _articleCategoryOperRepository = new ArticleCategoryOperRepository())
                 {
-                    foreach (var _articleCategory in listArticleCategories)
+                    foreach (var childArticleCategory in listArticleCategories)
                     {
-                        var _articleCategoryTmp = _articleCategory;
-                        _articleCategoryTmp.SeqAllCategory = _articleCategoryTmp.SeqAllCategory + listArticleCategoriesTemp.Count + 1;
-                        _articleCategoryOperRepository.UpdateArticleCategory(_articleCategoryTmp);   
+                        childArticleCategory.SeqAllCategory = childArticleCategory.SeqAllCategory + listArticleCategoriesTemp.Count + 1;
+                        _articleCategoryOperRepository.UpdateArticleCategory(childArticleCategory);   
                     };
                 }
 
@@ -304,11 +301,10 @@ namespace Portfolio.BL.ArticleCategories
                 //Zmieniam dzieci w 2-gim artykule w dół
                 using (var _articleCategoryOperRepository = new ArticleCategoryOperRepository())
                 {
-                    foreach (var _articleCategory in listArticleCategoriesTemp)
+                    foreach (var childArticleCategory in listArticleCategoriesTemp)
                     {
-                        var _articleCategoryTmp = _articleCategory;
-                        _articleCategoryTmp.SeqAllCategory = _articleCategoryTmp.SeqAllCategory - listArticleCategories.Count - 1;
-                        _articleCategoryOperRepository.UpdateArticleCategory(_articleCategoryTmp);   
+                        childArticleCategory.SeqAllCategory = childArticleCategory.SeqAllCategory - listArticleCategories.Count - 1;
+                        _articleCategoryOperRepository.UpdateArticleCategory(childArticleCategory);   
                     };
                 }
 
