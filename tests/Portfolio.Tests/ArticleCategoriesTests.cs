@@ -139,7 +139,7 @@ namespace Portfolio.Tests
             Assert.StartsWith(InformationUserDictionary.Instance.GetInformationExceptionText(7), categoriesBL.InformationException);
             Assert.Equal("Alfa 1.1, Alfa1 2.1, Beta 3.2, Beta2 4.1, Beta1 5.2", Order());
 
-            // An unknown category stops the job; the category loaded before stays where it is.
+            // An unknown category stops the operation; the category loaded before stays where it is.
             categoriesBL.SetArticleCategoryById(alfa);
             categoriesBL.DownSeqArticleCategory(beta + 100);
             Assert.Equal("Alfa 1.1, Alfa1 2.1, Beta 3.2, Beta2 4.1, Beta1 5.2", Order());
